@@ -1,0 +1,9 @@
+namespace Nester.UIControllers
+{
+    using System.Windows.Forms;
+	using UI;
+
+    internal partial class ProcessControler
+    {
+    }
+}
