@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
+using Nester.Engine.Settings;
 using Nester.Rewriter;
 using Nester.UI.IconHelper;
 using Nester.UIControllers;
@@ -297,7 +298,7 @@ namespace Nester.UI
             {
                 // Settings with a file path limit the analysis to that file.
                 MutationAnalysisSettings.Current = new MutationAnalysisSettings(currentFile.FilePath);
-                if (controler.RunAnalysisProcess() == ReturnType.Success)
+                if (controler.RunAnalysisProcess() == ProcessResult.OK)
                 {
                     // The node and its ancestors are relabelled, since each shows its own results.
                     TreeHelper.TravelAroundAncestors(selectedNode, BindNodeText);
@@ -397,7 +398,7 @@ namespace Nester.UI
         {
             // Settings without a path analyse the whole project.
             MutationAnalysisSettings.Current = new MutationAnalysisSettings();
-            if (controler.RunAnalysisProcess() == ReturnType.Success)
+            if (controler.RunAnalysisProcess() == ProcessResult.OK)
                 BindTree();
         }
 
@@ -967,6 +968,7 @@ namespace Nester.UI
             this.mnuInstrument.Name = "mnuInstrument";
             this.mnuInstrument.Size = new Size(156, 22);
             this.mnuInstrument.Text = "&Instrument";
+            this.mnuInstrument.Click += new EventHandler(this.tsbInstrument_Click);
             // 
             // mnuAnalyzeAll
             // 
@@ -975,6 +977,7 @@ namespace Nester.UI
             this.mnuAnalyzeAll.Name = "mnuAnalyzeAll";
             this.mnuAnalyzeAll.Size = new Size(156, 22);
             this.mnuAnalyzeAll.Text = "&Analyze All";
+            this.mnuAnalyzeAll.Click += new EventHandler(this.tsbMutation_Click);
             // 
             // mnuAnalyzeSelected
             // 

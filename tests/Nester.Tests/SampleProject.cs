@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Nester.MutationEngine;
+using Nester.UIControllers;
+
+namespace Nester.Tests
+{
+    /// <summary>
+    /// The sample project under tests/Sample, set up as ConfigurationUI hands it to a new Project.
+    /// </summary>
+    internal static class SampleProject
+    {
+        internal static readonly string Root =
+            Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "Sample"));
+
+        /// <summary>A copy of the sample beside the original, so that its relative paths still hold.</summary>
+        internal static string CopyOfSample(string name)
+        {
+            string copy = Path.Combine(Path.GetDirectoryName(Root), name);
+            if (Directory.Exists(copy))
+                Directory.Delete(copy, true);
+            foreach (string file in Directory.GetFiles(Root, "*", SearchOption.AllDirectories))
+            {
+                string target = copy + file.Substring(Root.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            return copy;
+        }
+
+        internal static Project Create(string root)
+        {
+            NesterServer.SetupNesterServer();
+            var files = new List<string>
+            {
+                Path.Combine(root, "src", "Account.cs"),
+                Path.Combine(root, "src", "Calculator.cs")
+            };
+            return new Project(root, files, Path.Combine(root, "bin", "Sample.Tests.dll"),
+                               "*.suo, *.svn, *.cvs, Debug, Release, obj", Rewriter.RewritingEngine.MutationScript);
+        }
+
+        /// <summary>Instruments the project as InstrumentationThread does; true when it compiled.</summary>
+        internal static bool Instrument(Project project, List<string> processed = null)
+        {
+            project.Init(null);
+            project.Mutate((sender, e) => { if (processed != null) processed.Add(e.FileName); });
+            return project.Compile();
+        }
+
+        internal static IEnumerable<MutationTestRecord> At(Project project, string file, string text)
+        {
+            string code = File.ReadAllText(Path.Combine(project.SourceProjectRoot, "src", file));
+            return project.Mutations.Where(m => m.FilePath.EndsWith(file) &&
+                                                code.Substring(m.Location.Pos, m.Location.Length) == text);
+        }
+    }
+}
