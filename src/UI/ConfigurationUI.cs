@@ -19,7 +19,7 @@ namespace Nester.UI
 
         internal string UnitTestAssembly
 		{
-			get { return tvTestAssemblies.SelectedNode.Tag.ToString(); }
+			get { return unitTestAssembly; }
 		}
 
 		internal string ProjectRoot 
@@ -49,6 +49,8 @@ namespace Nester.UI
 	    private const string testAssembliesMask = "|.exe|.dll|";
 	    private const string exclusionsMask = "|.cs|";
 	    private readonly IconListManager iconManager;
+	    // Kept when the dialog closes: Mono's TreeView forgets its selection with its handle.
+	    private string unitTestAssembly;
 		
 		private void ConfigurationUI_FormClosing(object sender, FormClosingEventArgs e)
 		{
@@ -67,6 +69,7 @@ namespace Nester.UI
 				MessageBox.Show("Specify at least one file for mutation");
 				e.Cancel = true;
 			}
+			unitTestAssembly = tvTestAssemblies.SelectedNode.Tag.ToString();
 		}
 
 		private void btnBrowseDir_Click(object sender, EventArgs e)

@@ -99,13 +99,23 @@ namespace ICSharpCode.TextEditor
             e.Graphics.Clear(BackColor);
             foreach (TextMarker marker in Document.MarkerStrategy.TextMarker)
                 TextView.PaintMarker(e.Graphics, marker);
+            // Each character is drawn at its own column, so the text lines up with the markers
+            // and with the columns that clicks are mapped to.
+            int first = Math.Max(0, (e.ClipRectangle.Top - TextView.Margin) / TextView.LineHeight);
+            int last = Math.Min(Document.TotalNumberOfLines - 1, (e.ClipRectangle.Bottom - TextView.Margin) / TextView.LineHeight);
             using (Brush brush = new SolidBrush(ForeColor))
             {
-                for (int line = 0; line < Document.TotalNumberOfLines; line++)
+                for (int line = first; line <= last; line++)
                 {
-                    e.Graphics.DrawString(TextView.ExpandTabs(Document.GetLineText(line)), Font, brush,
-                                          TextView.Margin, TextView.Margin + line * TextView.LineHeight,
-                                          StringFormat.GenericTypographic);
+                    string text = TextView.ExpandTabs(Document.GetLineText(line));
+                    for (int column = 0; column < text.Length; column++)
+                    {
+                        if (text[column] != ' ')
+                            e.Graphics.DrawString(text[column].ToString(), Font, brush,
+                                                  TextView.Margin + column * TextView.CharWidth,
+                                                  TextView.Margin + line * TextView.LineHeight,
+                                                  StringFormat.GenericTypographic);
+                    }
                 }
             }
         }
