@@ -9,6 +9,7 @@ namespace Nester.Rewriter
     using Microsoft.CodeAnalysis.CSharp.Syntax;
     using MutationEngine;
     using UIControllers;
+    using Utils;
 
     /// <summary>
     /// Rewrites a C# file so that it holds all the mutants of all its spots at once: each spot asks
@@ -53,7 +54,7 @@ internal static class {0}
             {
                 if (mutationScript == null)
                 {
-                    mutationScript = MutationScript.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MutationScript.xml"));
+                    mutationScript = MutationScript.Load(Path.Combine(ProgramFolder.Path, "MutationScript.xml"));
                 }
                 return mutationScript;
             }

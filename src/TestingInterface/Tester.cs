@@ -5,6 +5,7 @@ namespace Nester.TestingInterface
     using System.Threading;
     using MutationEngine;
     using UIControllers;
+    using Utils;
 
     /// <summary>
     /// Runs the NUnit tests of a test assembly, each run in a new application domain, so that every
@@ -44,7 +45,7 @@ namespace Nester.TestingInterface
             Report(feedback => feedback.NewTestRun(runName));
             var setup = new AppDomainSetup
             {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ApplicationBase = ProgramFolder.Path,
                 ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile
             };
             AppDomain domain = AppDomain.CreateDomain("Nester test run", null, setup);

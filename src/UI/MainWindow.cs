@@ -48,6 +48,7 @@ namespace Nester.UI
         {
             // Runs the window on its own STA thread and blocks the caller until the window closes.
             // The result is always 0.
+            Utils.ProgramFolder.ResolveAssembliesHere();
             Thread thread = new Thread(Main);
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
