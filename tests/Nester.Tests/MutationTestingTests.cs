@@ -9,6 +9,11 @@ namespace Nester.Tests
 {
     public class MutationTestingTests
     {
+        private static MutationTestResult ResultAt(Project project, string file, string text)
+        {
+            return SampleProject.At(project, file, text).Single().Mutants.Single().Result;
+        }
+
         [Fact]
         public void AnalyzeAllKillsSomeMutantsLetsSomeSurviveAndFindsCodeNeverReached()
         {
@@ -24,13 +29,48 @@ namespace Nester.Tests
                 List<MutationTestRecord> records = project.RunMutationTests();
 
                 Assert.Equal(project.Mutations.Count, records.Count);
-                MutationTestResult ResultAt(string file, string text) =>
-                    SampleProject.At(project, file, text).Single().Mutants.Single().Result;
-                Assert.Equal(MutationTestResult.Killed, ResultAt("Calculator.cs", "a > b"));
-                Assert.Equal(MutationTestResult.Killed, ResultAt("Calculator.cs", "age >= 18"));
-                Assert.Equal(MutationTestResult.Survived, ResultAt("Account.cs", "amount > balance || amount <= 0"));
-                Assert.Equal(MutationTestResult.NeverHit, ResultAt("Calculator.cs", "value < low"));
+                Assert.Equal(MutationTestResult.Killed, ResultAt(project, "Calculator.cs", "a > b"));
+                Assert.Equal(MutationTestResult.Killed, ResultAt(project, "Calculator.cs", "age >= 18"));
+                Assert.Equal(MutationTestResult.Survived, ResultAt(project, "Account.cs", "amount > balance || amount <= 0"));
+                Assert.Equal(MutationTestResult.NeverHit, ResultAt(project, "Calculator.cs", "value < low"));
                 Assert.Equal(CodeSpot.CodeColor.NeverHit, SampleProject.At(project, "Calculator.cs", "value < low").Single().Color);
+                Assert.Equal(CodeSpot.CodeColor.SomeSurvived, SampleProject.At(project, "Account.cs", "amount > balance || amount <= 0").Single().Color);
+                Assert.Equal(CodeSpot.CodeColor.AllKilled, SampleProject.At(project, "Calculator.cs", "a > b").Single().Color);
+            }
+        }
+
+        [Fact]
+        public void AnalyzeSingleRunsTheMutantsOfThatFileOnly()
+        {
+            using (Project project = SampleProject.Create(SampleProject.Root))
+            {
+                Assert.True(SampleProject.Instrument(project));
+                Assert.True(project.NullTestRun());
+
+                string calculator = Path.Combine(project.SourceProjectRoot, "src", "Calculator.cs");
+                MutationAnalysisSettings.Current = new MutationAnalysisSettings(calculator);
+                List<MutationTestRecord> records = project.RunMutationTests();
+
+                Assert.NotEmpty(records);
+                Assert.All(records, record => Assert.Equal(calculator, record.FilePath));
+                Assert.Equal(MutationTestResult.Killed, ResultAt(project, "Calculator.cs", "a > b"));
+                // Account.cs was not analysed: its reached mutants still stand as they were after the plain run.
+                Assert.Equal(MutationTestResult.Survived, ResultAt(project, "Account.cs", "amount > balance"));
+            }
+        }
+
+        [Fact]
+        public void TestsThatFailOnThePlainCopyStopTheAnalysis()
+        {
+            string root = SampleProject.CopyOfSample("CopyFailing");
+            string tests = Path.Combine(root, "tests", "SampleTests.cs");
+            File.WriteAllText(tests, File.ReadAllText(tests).Replace("AreEqual(70,", "AreEqual(71,"));
+            var feedback = new RecordedFeedback();
+            using (Project project = SampleProject.Create(root))
+            {
+                Assert.True(SampleProject.Instrument(project, feedback: feedback));
+                Assert.False(project.NullTestRun());
+                Assert.Contains(feedback.Lines, line => line.StartsWith("Sample.Tests.AccountTests.WithdrawTakesFromTheBalance: AssertionException"));
             }
         }
     }

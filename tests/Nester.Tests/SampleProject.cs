@@ -3,10 +3,25 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Nester.MutationEngine;
+using Nester.TestingInterface;
 using Nester.UIControllers;
 
 namespace Nester.Tests
 {
+    /// <summary>Keeps the lines written to a progress dialog.</summary>
+    internal class RecordedFeedback : IMutationProgressFeedback
+    {
+        internal readonly List<string> Lines = new List<string>();
+
+        public void NewTestRun(string testName) { }
+        public void SetTotalTestRuns(int runs) { }
+        public void NewTotalTestRun(int testCases) { }
+        public void SetTotalTestThumb(int thumb) { }
+        public void WriteLineFromAnyThread(string textToWrite) { lock (Lines) Lines.Add(textToWrite); }
+        public void NewTest() { }
+        public void SetThisRunLength(int runs) { }
+    }
+
     /// <summary>
     /// The sample project under tests/Sample, set up as ConfigurationUI hands it to a new Project.
     /// </summary>
@@ -43,9 +58,10 @@ namespace Nester.Tests
         }
 
         /// <summary>Instruments the project as InstrumentationThread does; true when it compiled.</summary>
-        internal static bool Instrument(Project project, List<string> processed = null)
+        internal static bool Instrument(Project project, List<string> processed = null,
+                                        IMutationProgressFeedback feedback = null)
         {
-            project.Init(null);
+            project.Init(feedback);
             project.Mutate((sender, e) => { if (processed != null) processed.Add(e.FileName); });
             return project.Compile();
         }
