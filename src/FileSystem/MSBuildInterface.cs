@@ -41,8 +41,16 @@ namespace Nester.FileSystem
         {
             progress.WriteLineFromAnyThread(line);
             Match match = ErrorLine.Match(line);
-            if (!match.Success)
-                return;
+            if (match.Success)
+            {
+                // The compiler's output and error streams arrive on two threads.
+                lock (ResultTree)
+                    AddError(match);
+            }
+        }
+
+        private void AddError(Match match)
+        {
             errors++;
             string file = match.Groups["file"].Value.Trim();
             if (!Path.IsPathRooted(file))

@@ -40,9 +40,8 @@ namespace Nester.Tests
         [Fact]
         public void ACopyThatDoesNotBuildGivesATreeOfItsErrorsAtTheirPlaces()
         {
-            string root = SampleProject.CopyOfSample("CopyBroken");
-            string calculator = Path.Combine(root, "src", "Calculator.cs");
-            File.WriteAllText(calculator, File.ReadAllText(calculator).Replace("return a > b ? a : b;", "return a > b ? a : b"));
+            string root = SampleProject.CopyOfSample("CopyBroken", Path.Combine("src", "Calculator.cs"),
+                                                     "return a > b ? a : b;", "return a > b ? a : b");
             var feedback = new RecordedFeedback();
             using (Project project = SampleProject.Create(root))
             {

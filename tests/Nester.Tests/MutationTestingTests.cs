@@ -62,9 +62,7 @@ namespace Nester.Tests
         [Fact]
         public void TestsThatFailOnThePlainCopyStopTheAnalysis()
         {
-            string root = SampleProject.CopyOfSample("CopyFailing");
-            string tests = Path.Combine(root, "tests", "SampleTests.cs");
-            File.WriteAllText(tests, File.ReadAllText(tests).Replace("AreEqual(70,", "AreEqual(71,"));
+            string root = SampleProject.CopyOfSample("CopyFailing", Path.Combine("tests", "SampleTests.cs"), "AreEqual(70,", "AreEqual(71,");
             var feedback = new RecordedFeedback();
             using (Project project = SampleProject.Create(root))
             {

@@ -5,6 +5,10 @@ using System.Linq;
 using Nester.MutationEngine;
 using Nester.TestingInterface;
 using Nester.UIControllers;
+using Xunit;
+
+// The program runs one analysis at a time: NesterServer and the compiler's output are shared.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Nester.Tests
 {
@@ -29,6 +33,15 @@ namespace Nester.Tests
     {
         internal static readonly string Root =
             Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "Sample"));
+
+        /// <summary>A copy of the sample beside the original with one text of one file replaced.</summary>
+        internal static string CopyOfSample(string name, string file, string text, string replacement)
+        {
+            string copy = CopyOfSample(name);
+            string path = Path.Combine(copy, file);
+            File.WriteAllText(path, File.ReadAllText(path).Replace(text, replacement));
+            return copy;
+        }
 
         /// <summary>A copy of the sample beside the original, so that its relative paths still hold.</summary>
         internal static string CopyOfSample(string name)
