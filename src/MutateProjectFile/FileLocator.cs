@@ -9,7 +9,9 @@ namespace Nester.MutateProjectFile
         {
             string absolutePath = Path.GetFullPath(CombinePath(input, fileBase));
 
-            if (ContainsSubPath(absolutePath, projectBase))
+            // Both end in a separator, so that a sibling whose name starts with the project's is outside.
+            char separator = Path.DirectorySeparatorChar;
+            if (ContainsSubPath(absolutePath + separator, projectBase.TrimEnd(separator) + separator))
             {
                 return input;
             }

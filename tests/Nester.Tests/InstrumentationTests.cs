@@ -72,6 +72,7 @@ namespace Nester.Tests
             string folder = Path.Combine(project, "src");
             Assert.Equal("../bin/x.dll", FileLocator.Locate("../bin/x.dll", folder, project));
             Assert.Equal(Path.Combine(Path.GetTempPath(), "lib", "x.dll"), FileLocator.Locate("../../lib/x.dll", folder, project));
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "projectlib", "x.dll"), FileLocator.Locate("../../projectlib/x.dll", folder, project));
         }
     }
 }
