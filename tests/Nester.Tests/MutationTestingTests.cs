@@ -71,5 +71,21 @@ namespace Nester.Tests
                 Assert.Contains(feedback.Lines, line => line.StartsWith("Sample.Tests.AccountTests.WithdrawTakesFromTheBalance: AssertionException"));
             }
         }
+
+        [Fact]
+        public void AMutantThatNeverEndsIsKilledWhenItsRunTimesOut()
+        {
+            string root = SampleProject.CopyOfSample("CopyLooping", Path.Combine("src", "Calculator.cs"), "return a > b ? a : b;",
+                                                     "bool step = true; for (int i = 0; i < a;) { if (step) i++; } return a > b ? a : b;");
+            using (Project project = SampleProject.Create(root))
+            {
+                Assert.True(SampleProject.Instrument(project));
+                Assert.True(project.NullTestRun());
+                MutationAnalysisSettings.Current = new MutationAnalysisSettings(Path.Combine(root, "src", "Calculator.cs"));
+                project.RunMutationTests();
+
+                Assert.Equal(MutationTestResult.Killed, ResultAt(project, "Calculator.cs", "true"));
+            }
+        }
     }
 }
