@@ -185,8 +185,9 @@ namespace Nester
             }
             foreach (MutationTestRecord record in mutations)
             {
+                MutationTestResult result = server.WasHit(record.SpotId) ? MutationTestResult.Survived : MutationTestResult.NeverHit;
                 foreach (SingleMutant mutant in record.Mutants)
-                    mutant.Result = server.WasHit(record.SpotId) ? MutationTestResult.Survived : MutationTestResult.NeverHit;
+                    mutant.Result = result;
             }
             return failures.Count == 0;
         }
@@ -198,8 +199,9 @@ namespace Nester
         public List<MutationTestRecord> RunMutationTests()
         {
             MutationAnalysisSettings settings = MutationAnalysisSettings.Current;
+            string file = settings.AnalyzeAll ? null : Path.GetFullPath(settings.FileName);
             List<MutationTestRecord> records = mutations
-                .Where(record => settings.AnalyzeAll || record.FilePath == Path.GetFullPath(settings.FileName))
+                .Where(record => file == null || record.FilePath == file)
                 .ToList();
             List<MutationTestRecord> reached = records
                 .Where(record => record.Mutants.Any(mutant => mutant.Result != MutationTestResult.NeverHit))
