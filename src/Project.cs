@@ -53,7 +53,7 @@ namespace Nester
                        string excludedNames, MutationScript mutationScript)
         {
             sourceProjectRoot = Path.GetFullPath(projectRoot).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
-            // The dialog may hand in a leaf folder too: only files are kept.
+            // Only files that exist are kept.
             includeList = includedFiles.Where(File.Exists).Select(Path.GetFullPath).ToList();
             this.unitTestAssembly = unitTestAssembly;
             this.excludedNames = excludedNames;

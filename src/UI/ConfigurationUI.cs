@@ -58,7 +58,7 @@ namespace Nester.UI
 			{
 				return;
 			}
-			if (tvTestAssemblies.SelectedNode == null)
+			if (tvTestAssemblies.SelectedNode == null || !File.Exists((string)tvTestAssemblies.SelectedNode.Tag))
 			{
 				MessageBox.Show("Specify assembly that contains tests");
 				e.Cancel = true;
@@ -89,7 +89,10 @@ namespace Nester.UI
 
 		private void btnSelectMutations_Click(object sender, EventArgs e)
 		{
-			new MutationSelectionSubDlg(RewritingEngine.MutationScript.Transformations).ShowDialog();
+			using (var selection = new MutationSelectionSubDlg(RewritingEngine.MutationScript.Transformations))
+			{
+				selection.ShowDialog();
+			}
 		}
 
 		private void treeView_AfterCheck(object sender, TreeViewEventArgs e)
@@ -112,6 +115,11 @@ namespace Nester.UI
 
 		private void tvTestAssemblies_DoubleClick(object sender, EventArgs e)
 		{
+			// A double click on a folder only expands it.
+			if (tvTestAssemblies.SelectedNode == null || !File.Exists((string)tvTestAssemblies.SelectedNode.Tag))
+			{
+				return;
+			}
 			DialogResult = DialogResult.OK;
 			Close();
 		}
@@ -129,7 +137,8 @@ namespace Nester.UI
 				}
 				if (node.Nodes.Count == 0)
 				{
-					if (node.Checked)
+					// A folder with no source files has no children either.
+					if (node.Checked && File.Exists(node.Tag.ToString()))
 					{
 						receiver(node.Tag.ToString());
 					}

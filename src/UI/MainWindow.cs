@@ -92,7 +92,7 @@ namespace Nester.UI
 
             // setup starting dir
             if (controler.ProjectFilePath.Length > 0)
-                saveProjectDialog.InitialDirectory = controler.ProjectFilePath;
+                saveProjectDialog.InitialDirectory = Path.GetDirectoryName(controler.ProjectFilePath);
 
             if (saveProjectDialog.ShowDialog() == DialogResult.OK)
             {
@@ -372,6 +372,10 @@ namespace Nester.UI
 
         private void mnuSave_Click(object sender, EventArgs e)
         {
+            // early returns
+            if (controler.Project == null)
+                return;
+
             var resultsGenerator = new XMLResultsGenerator(controler.Project.TestCases);
             saveResultsDialog.Filter = resultsGenerator.GetFilters();
             if (saveResultsDialog.ShowDialog() == DialogResult.OK)

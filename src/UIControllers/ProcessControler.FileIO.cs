@@ -2,8 +2,13 @@ namespace Nester.UIControllers
 {
     using System.Windows.Forms;
     using System;
+    using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Runtime.Serialization;
 	using System.Runtime.Serialization.Formatters.Binary;
+    using Rewriter;
     using UI;
 
     internal partial class ProcessControler
@@ -51,7 +56,7 @@ namespace Nester.UIControllers
             {
                 using (FileStream projectStream = new FileStream(projectFilePath, FileMode.Open))
                 {
-                    BinaryFormatter formatter = new BinaryFormatter();
+                    BinaryFormatter formatter = new BinaryFormatter { Binder = new ProjectFileBinder() };
                     nesterProject = (Project)formatter.Deserialize(projectStream);
                 }
             }
@@ -77,5 +82,30 @@ namespace Nester.UIControllers
 				projectIsLoaded = false;
 			}
 		}
+
+        /// <summary>
+        /// Lets a project file build only the types that a saved project holds, so that a file from
+        /// elsewhere cannot make the formatter build any other object.
+        /// </summary>
+        internal sealed class ProjectFileBinder : SerializationBinder
+        {
+            private static readonly Type[] ProjectTypes =
+            {
+                typeof(Project), typeof(MutationScript), typeof(Transformation), typeof(Replacement),
+                typeof(MutationTestRecord), typeof(Mutation), typeof(SingleMutant), typeof(CodeLoc),
+                typeof(MutationTestResult), typeof(List<string>), typeof(List<Transformation>),
+                typeof(List<Replacement>), typeof(List<MutationTestRecord>), typeof(List<SingleMutant>)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = ProjectTypes.FirstOrDefault(t => t.FullName == typeName);
+                if (type == null || type.Assembly.GetName().Name != new AssemblyName(assemblyName).Name)
+                {
+                    throw new SerializationException("A project file may not hold " + typeName);
+                }
+                return type;
+            }
+        }
     }
 }

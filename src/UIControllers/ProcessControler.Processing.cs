@@ -44,6 +44,7 @@ namespace Nester.UIControllers
             mutatorWorkThread = new Thread(CodeProcessingRoutine);
             mutatorWorkThread.Start();
             mutationProgress.ShowDialog();
+            mutationProgress.Dispose();
         }
 
         private void FormClosing(object sender, FormClosingEventArgs args)

@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Nester.UIControllers;
@@ -77,7 +80,7 @@ namespace Nester.Tests
                 var stream = new MemoryStream();
                 new BinaryFormatter().Serialize(stream, project);
                 stream.Position = 0;
-                using (var opened = (Project)new BinaryFormatter().Deserialize(stream))
+                using (var opened = (Project)new BinaryFormatter { Binder = new ProcessControler.ProjectFileBinder() }.Deserialize(stream))
                 {
                     Assert.Equal(project.IncludeList, opened.IncludeList);
                     Assert.True(SampleProject.Instrument(opened));
@@ -85,6 +88,39 @@ namespace Nester.Tests
                                  opened.Mutations.Select(m => m.Location.Pos + ":" + m.Mutation.Transform));
                     Assert.NotEqual(project.DestinationProjectRoot, opened.DestinationProjectRoot);
                 }
+            }
+
+            // A file that holds anything but a project is refused before any of its objects is built.
+            string other = Path.GetTempFileName();
+            using (FileStream stream = File.Create(other))
+                new BinaryFormatter().Serialize(stream, new NotAProject());
+            var controler = new ProcessControler { ProjectFilePath = other };
+            ProcessResult result = ProcessResult.OK;
+            var opener = new Thread(() => result = controler.RunOpenProjectProcess());
+            opener.SetApartmentState(ApartmentState.STA);
+            opener.Start();
+            Form message = null;
+            for (int i = 0; i < 200 && message == null; i++)
+            {
+                Thread.Sleep(100);
+                message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Operation cannot be completed" && f.IsHandleCreated);
+            }
+            Assert.NotNull(message);
+            message.Invoke(new Action(message.Close));
+            Assert.True(opener.Join(TimeSpan.FromSeconds(20)));
+            Assert.Equal(ProcessResult.Failed, result);
+            Assert.False(NotAProject.Built);
+            Assert.Null(controler.Project);
+        }
+
+        [Serializable]
+        private class NotAProject : IDeserializationCallback
+        {
+            internal static bool Built;
+
+            public void OnDeserialization(object sender)
+            {
+                Built = true;
             }
         }
     }
