@@ -99,13 +99,7 @@ namespace Nester.Tests
             var opener = new Thread(() => result = controler.RunOpenProjectProcess());
             opener.SetApartmentState(ApartmentState.STA);
             opener.Start();
-            Form message = null;
-            for (int i = 0; i < 200 && message == null; i++)
-            {
-                Thread.Sleep(100);
-                message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Operation cannot be completed" && f.IsHandleCreated);
-            }
-            Assert.NotNull(message);
+            Form message = WindowTests.OpenForm("Operation cannot be completed");
             message.Invoke(new Action(message.Close));
             Assert.True(opener.Join(TimeSpan.FromSeconds(20)));
             Assert.Equal(ProcessResult.Failed, result);

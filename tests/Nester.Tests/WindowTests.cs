@@ -11,6 +11,19 @@ namespace Nester.Tests
 {
     public class WindowTests
     {
+        /// <summary>Waits up to 20 seconds for a window with that title, opened on another thread.</summary>
+        internal static Form OpenForm(string text)
+        {
+            Form form = null;
+            for (int i = 0; i < 200 && form == null; i++)
+            {
+                Thread.Sleep(100);
+                form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == text && f.IsHandleCreated);
+            }
+            Assert.NotNull(form);
+            return form;
+        }
+
         [Fact]
         public void StartOpensTheMainWindowAndReturnsZeroOnceItCloses()
         {
@@ -18,13 +31,7 @@ namespace Nester.Tests
             var host = new Thread(() => result = (int)typeof(About).Assembly.GetType("Nester.UI.MainWindow")
                                                                          .GetMethod("Start").Invoke(null, new object[] { "" }));
             host.Start();
-            Form window = null;
-            for (int i = 0; i < 200 && window == null; i++)
-            {
-                Thread.Sleep(100);
-                window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Nester" && f.IsHandleCreated);
-            }
-            Assert.NotNull(window);
+            Form window = OpenForm("Nester");
             Assert.Equal(new[] { "&File", "&Project", "&Help" }, window.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
             // Save Results as XML is enabled before any project is there, and then does nothing.
             var file = (ToolStripMenuItem)window.MainMenuStrip.Items[0];
