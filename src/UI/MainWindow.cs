@@ -42,7 +42,7 @@ namespace Nester.UI
         }
 
         /**
-         *  @description represnet extrenal interface
+         *  @description represents the external interface
          * */
         public static int Start(string param)
         {
@@ -66,7 +66,7 @@ namespace Nester.UI
 
             InitializeComponent();
 
-            /* iinit file icons */
+            /* init file icons */
             iconManager = new IconListManager(iconList, IconReader.IconSize.Small);
 
             // The server is set up before any analysis can be started from this window.

@@ -21,9 +21,9 @@ namespace Nester.UIControllers
                 return ProcessResult.Failed;
             }
 
-            MutationAnalysisSettings shape = MutationAnalysisSettings.Current;
-            pType = shape.AnalyzeAll ? ProcessingType.Analysis : ProcessingType.SingleAnalysis;
-            if (!shape.AnalyzeAll && !File.Exists(shape.FileName))
+            MutationAnalysisSettings settings = MutationAnalysisSettings.Current;
+            pType = settings.AnalyzeAll ? ProcessingType.Analysis : ProcessingType.SingleAnalysis;
+            if (!settings.AnalyzeAll && !File.Exists(settings.FileName))
             {
                 return ProcessResult.Failed;
             }
