@@ -17,11 +17,7 @@ namespace Nester.UI
 
         internal void SetTotalNumberOfSourceFiles(int files)
         {
-            Post(() =>
-            {
-                pbTotal.Maximum = files;
-                pbTotal.Value = 0;
-            });
+            SetTotalTestRuns(files);
         }
 
         internal void StartProcessingSourceFile(string fileName)
